@@ -128,8 +128,9 @@ namespace AddSong_800G
         {
             
 
-            myifonames = Directory.GetFiles(mypath, "*.ifo");
-            myvobnames = Directory.GetFiles(mypath, "*.vob");
+            myifonames = Directory.GetFiles(mypath, "*.IFO");
+            Array.Sort(myifonames);
+            myvobnames = Directory.GetFiles(mypath, "*.VOB");
             int vidmenu_and_vtsx = myifonames.Length;
             
             myifoname = new string[vidmenu_and_vtsx - 1];

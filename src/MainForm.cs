@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Data;
 using System.Data.OleDb;
 using System.Diagnostics;
@@ -7,12 +8,77 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using AddSong_800G.Common;
 using System.IO;
+using System.Threading;
 using AddSong_800G.AddSong;
 
 namespace AddSong_800G
 {
 	public partial class MainForm : Form
 	{
+        private string MyString;
+        private string AddSong_Path;
+        private string myfiveno;
+        private string _country;
+        private string Myvolume;
+        private string Mydianbo;
+        private string Pcx_name;
+        private string Batch_song_path;
+        private string Batch_add_song_txt;
+
+        public MainForm()
+        {
+            InitializeComponent();
+            MyString = ConfigurationManager.AppSettings["MyString"];
+            AddSong_Path = Path.GetFullPath(ConfigurationManager.AppSettings["AddSong_Path"]);
+        }
+
+        private void MainForm_Load(object sender, EventArgs e)
+        {
+            Fresh_DataGrid();
+        }
+
+        private void Fresh_DataGrid()
+        {
+            using (OleDbConnection ADOconnection = new OleDbConnection(MyString))
+            using (OleDbCommand command = new OleDbCommand("select * from song", ADOconnection))
+            using (OleDbDataAdapter adapter = new OleDbDataAdapter(command))
+            {
+                DataTable table = new DataTable();
+                adapter.Fill(table);
+                dataGridView1.DataSource = table;
+            }
+        }
+
+        private void dataGridView1_CellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex >= 0)
+            {
+                DataRowSelect(e.RowIndex);
+            }
+        }
+
+        private void Tcountry_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (Tcountry.SelectedIndex < 0)
+            {
+                return;
+            }
+            _country = (Tcountry.SelectedIndex + 1).ToString();
+            Tsingername.Items.Clear();
+            using (OleDbConnection ADOconnection = new OleDbConnection(MyString))
+            using (DataTable table = new DataTable())
+            using (OleDbCommand command = new OleDbCommand("select singer from singer where gb = ?", ADOconnection))
+            using (OleDbDataAdapter adapter = new OleDbDataAdapter(command))
+            {
+                command.Parameters.AddWithValue("@gb", _country);
+                adapter.Fill(table);
+                foreach (DataRow singer in table.Rows)
+                {
+                    Tsingername.Items.Add(singer[0].ToString());
+                }
+            }
+        }
+
         private void DataRowSelect(int ind)
         {
             try
@@ -619,6 +685,73 @@ namespace AddSong_800G
                 return;
             }
             Batch_add();
+        }
+
+        private void Batch_add()
+        {
+            Mediainformation batch_info = new Mediainformation();
+            DriveInfo drive = new DriveInfo(Path.GetPathRoot(AddSong_Path));
+            if (batch_info.DirSize(new DirectoryInfo(Batch_song_path)) > drive.AvailableFreeSpace)
+            {
+                MessageBox.Show("The Disk Has Not Enough Space For The Batch Disk!",
+                    "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            foreach (string batch_file in Directory.GetFiles(Batch_song_path, "*", SearchOption.AllDirectories))
+            {
+                if (Path.GetFileName(batch_file) == "add_song.txt")
+                {
+                    continue;
+                }
+                string target = AddSong_Path + batch_file.Substring(Batch_song_path.Length);
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                if (Path.GetExtension(target).ToLower() == ".bmp")
+                {
+                    batch_info.PictureDecode(batch_file, Path.ChangeExtension(target, ".pcx"));
+                }
+                else
+                {
+                    File.Copy(batch_file, target, true);
+                }
+            }
+            AddSongReady batch_song = new AddSongReady();
+            batch_song.MyString = MyString;
+            int song_count = 0;
+            foreach (string line in File.ReadAllLines(Batch_add_song_txt))
+            {
+                if (line.Trim() != "")
+                {
+                    batch_song.InsertSong(line.Split('\t'));
+                    song_count++;
+                }
+            }
+            Fresh_DataGrid();
+            MessageBox.Show(song_count + " songs were added.",
+                "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        private void cutDVDToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            FolderBrowserDialog dvd_path = new FolderBrowserDialog();
+            dvd_path.Description = "Please Choose The DVD's VIDEO_TS Path.";
+            if (dvd_path.ShowDialog() == DialogResult.Cancel)
+            {
+                return;
+            }
+            FolderBrowserDialog out_path = new FolderBrowserDialog();
+            out_path.Description = "Please Choose The Path For The Songs Cut From The DVD.";
+            if (out_path.ShowDialog() == DialogResult.Cancel)
+            {
+                return;
+            }
+            CutDVD cut = new CutDVD();
+            cut.Parameter = progressBar1;
+            cut.mylabel = Lsongnumber;
+            cut.mylabel1 = Lcutstate;
+            cut.mypath = dvd_path.SelectedPath;
+            cut.MyOutDVDPath = out_path.SelectedPath;
+            cut.opendvdpath();
+            new Thread(cut.cutdvd).Start();
         }
     }
 }

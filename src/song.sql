@@ -1,0 +1,2 @@
+CREATE TABLE song (five_no VARCHAR(5) CONSTRAINT pk_song PRIMARY KEY, song_type VARCHAR(1), language VARCHAR(1), songname VARCHAR(50), singer VARCHAR(20), gb VARCHAR(1), singer_char VARCHAR(5), songname_count VARCHAR(3), intonation VARCHAR(1), dance_type VARCHAR(1), assortment VARCHAR(1), each_char VARCHAR(50), volume VARCHAR(3), dianbo VARCHAR(10), audio_bit VARCHAR(1), picture_type VARCHAR(1));
+CREATE TABLE singer (gb VARCHAR(1), singer_no VARCHAR(4), singer VARCHAR(20));
