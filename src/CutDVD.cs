@@ -222,7 +222,7 @@ namespace AddSong_800G
 
                 for (; count < songcount; count++)
                 {
-                    FileStream outfmpg = new FileStream(MyOutDVDPath + "\\" + (totalsong + 1) + ".mpg", FileMode.OpenOrCreate);
+                    FileStream outfmpg = new FileStream(MyOutDVDPath + "\\" + (totalsong + 1) + ".mpg", FileMode.Create);
                     //文件写操作
                     BinaryWriter outbwmpg = new BinaryWriter(outfmpg);
 

@@ -248,7 +248,7 @@ namespace AddSong_800G
                 }
                 Tsongname.Text = dataGridView1.Rows[ind].Cells[3].Value.ToString();
                 _country = dataGridView1.Rows[ind].Cells[5].Value.ToString().Trim();
-                char ch5 = Convert.ToChar(dataGridView1.Rows[ind].Cells[5].Value.ToString());
+                char ch5 = string.IsNullOrEmpty(_country) ? ' ' : Convert.ToChar(_country);
                 switch (ch5)
                 {
                     case '1':
@@ -530,7 +530,7 @@ namespace AddSong_800G
         {
             Process proc = new Process();
             String strPath = System.Windows.Forms.Application.StartupPath;
-            strPath = strPath.Substring(0, strPath.Length - 7);
+            strPath = Path.GetDirectoryName(strPath) + @"\";
             proc.StartInfo.FileName = strPath + @"files\VobEdit.exe";
             proc.Start();
             proc.Close();
@@ -540,7 +540,7 @@ namespace AddSong_800G
         {
             Process proc = new Process();
             String strPath = System.Windows.Forms.Application.StartupPath;
-            strPath = strPath.Substring(0, strPath.Length - 7);
+            strPath = Path.GetDirectoryName(strPath) + @"\";
             proc.StartInfo.FileName = strPath + @"files\ifoedit.exe";
             proc.Start();
             proc.Close();

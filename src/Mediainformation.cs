@@ -44,7 +44,7 @@ namespace AddSong_800G
                 _FileSize = f.Length.ToString();
                 Process process = new Process();
                 string exe = System.Windows.Forms.Application.StartupPath;
-                exe = exe.Substring(0, exe.Length - 7);
+                exe = Path.GetDirectoryName(exe) + "\\";
                 process.StartInfo.FileName = exe + "files\\ffmpeg.exe";
                 process.StartInfo.Arguments = ("-i \"" + _FileName + "\"");
                 process.StartInfo.UseShellExecute = false;
@@ -198,14 +198,11 @@ namespace AddSong_800G
                     _Info = _Info + "\r\n" + mdata;
                     if (mdata.IndexOf("Duration") >= 0)
                     {
-                        a = mdata.IndexOf(" ") + 1;
+                        a = mdata.IndexOf(" ", mdata.IndexOf("Duration")) + 1;
                         b = mdata.IndexOf(".", a);
                         _Duration = mdata.Substring(a, b - a);
                         a = mdata.IndexOf("bitrate") + 8;
                         _BitRate = mdata.Substring(a);
-                        a = mdata.IndexOf("Video") + 31;
-                        b = mdata.IndexOf(",", a);
-                        _Imagesize = mdata.Substring(a, b - a);
                     }
                     if (mdata.IndexOf("Audio") >= 0)
                     {
@@ -219,7 +216,7 @@ namespace AddSong_800G
 
                     if (mdata.IndexOf("Video") >= 0)
                     {
-                        if (_Ext.Substring(0, 2).ToLower() == "rm")
+                        if (_Ext.ToLower().StartsWith("rm"))
                         {
                             a = mdata.IndexOf(",") + 1;
                             b = mdata.IndexOf(",", a);
@@ -230,8 +227,12 @@ namespace AddSong_800G
                             a = mdata.IndexOf(",", a) + 1;
                             b = mdata.IndexOf(",", a);
                         }
-                        _Size = mdata.Substring(a, b - a);
-
+                        if (a > 0 && b > a)
+                            _Size = mdata.Substring(a, b - a);
+                        a = mdata.IndexOf("Video") + 31;
+                        b = a < mdata.Length ? mdata.IndexOf(",", a) : -1;
+                        if (b > a)
+                            _Imagesize = mdata.Substring(a, b - a);
                     }
 
                 }

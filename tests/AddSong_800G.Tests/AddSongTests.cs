@@ -2,6 +2,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using AddSong_800G.AddSong;
 using Xunit;
@@ -47,7 +48,7 @@ namespace AddSong_800G.Tests
             string[] listed = Get<ListView>(batch, "listView1").Items.Cast<ListViewItem>()
                 .Select(item => string.Join("|", item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(sub => sub.Text)))
                 .OrderBy(row => row).ToArray();
-            Assert.Equal(new[] { "Ni Hao|mpg| Duration: 00:00:01|44100|No", "刘德华|mp3| Duration: 00:00:01|48000|Yes" }, listed);
+            Assert.Equal(new[] { "Ni Hao|mpg|00:00:01|44100|No", "刘德华|mp3|00:00:01|48000|Yes" }, listed);
 
             Assert.Equal("2 songs were added.", Message(() => Get<Button>(batch, "Add_btn").PerformClick()));
             string[] added = Sql("select five_no, songname, songname_count, each_char, audio_bit, dianbo, gb from song where five_no > '00002' order by songname").ToArray();
@@ -58,6 +59,19 @@ namespace AddSong_800G.Tests
             Assert.Equal(liu + "|刘德华|3|LDH|2|0| ", added[1]);
             Assert.Equal(File.ReadAllBytes(folder + "/Ni Hao.mpg"), File.ReadAllBytes(Root + "/disk/vod/" + ni_hao + ".mpg"));
             Assert.True(File.Exists(Root + "/disk/vod/" + liu + ".mp3"));
+        }
+
+        [Fact]
+        public void MediaInformationTakesTheImageSizeFromTheVideoStreamAndShowsNoErrorForOtherVideoLines()
+        {
+            Ffmpeg("-f lavfi -i testsrc=size=352x288:rate=25 -t 1 -c:v mpeg1video \"" + Root + "/clip.mpg\"");
+            Ffmpeg("-f lavfi -i testsrc=size=352x288:rate=25 -t 1 -c:v mpeg1video -metadata title=\"Music Video\" -f avi \"" + Root + "/clip.v\"");
+            Mediainformation media = new Mediainformation();
+
+            media.cVideoInfo(Root + @"\clip.mpg");
+            Assert.Equal(" 352x288 [SAR 1:1 DAR 11:9]", media.Imagesize);
+            Assert.True(Task.Run(() => media.cVideoInfo(Root + @"\clip.v")).Wait(10000), "an error box stopped the reading");
+            Assert.Equal(" 352x288 [SAR 1:1 DAR 11:9]", media.Size);
         }
 
         [Fact]

@@ -26,6 +26,7 @@ namespace AddSong_800G.Tests
             File.WriteAllBytes(dvd + "/VTS_01_0.VOB", new byte[2048]);
             File.WriteAllBytes(dvd + "/VTS_01_1.VOB", Sectors(0, 7));
             File.WriteAllBytes(dvd + "/VTS_01_2.VOB", Sectors(7, 5));
+            File.WriteAllBytes(output + "/1.mpg", Sectors(0, 6));
             Form form = new Form();
             CutDVD cut = new CutDVD { Parameter = new ProgressBar(), mylabel = new Label(), mylabel1 = new Label(), mypath = dvd, MyOutDVDPath = output };
             form.Controls.AddRange(new Control[] { cut.Parameter, cut.mylabel, cut.mylabel1 });

@@ -60,7 +60,8 @@ namespace AddSong_800G.Tests
         public void RefreshShowsASongAddedMeanwhile()
         {
             MainForm form = ShowMainForm();
-            Sql("insert into song values ('00003','J','2','Wang Qing Shui','张学友','3','ZXY','14','M','1','6','WQS','50','0','0',' ')");
+            // a song of no area
+            Sql("insert into song values ('00003','J','2','Wang Qing Shui','张学友','','ZXY','14','M','1','6','WQS','50','0','0',' ')");
             Get<Button>(form, "button5").PerformClick();
             ClickRow(form, 2);
 
