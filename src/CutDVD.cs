@@ -11,7 +11,7 @@ namespace AddSong_800G
         /// <summary>
         /// 创建一个代理方法间的delegate
         /// </summary>
-        private delegate void myDelegate(int intValue);
+        private delegate void processbar_state(int intValue);
 
         /// <summary>
         /// 创建一个代理方法间的delegate委托
@@ -20,9 +20,9 @@ namespace AddSong_800G
 
         private delegate void processbar_maxvalue(int intvalue);
         
-        public ProgressBar Parameter;
+        public ProgressBar myprogressbar;
         public Label mylabel;
-        public Label mylabel1;
+        public Label mystatelabel;
         private string myshowtext;
         public string mypath;
 
@@ -37,7 +37,7 @@ namespace AddSong_800G
 
         private string[] myifonames;
         private string[] myvobnames;
-        private string[] myifoname;
+        private string[] myvtsifonames;
 
         private int vobcount = -1;
         private int songsum ;
@@ -50,13 +50,13 @@ namespace AddSong_800G
         private void Processbar_state(int intvalue)
         {
 
-            Parameter.Value = intvalue;
+            myprogressbar.Value = intvalue;
 
         }
         //设置最大值
         private void Processbar_MaxValue(int intvalue)
         {
-            Parameter.Maximum = intvalue;
+            myprogressbar.Maximum = intvalue;
         }
 
         //给label赋值
@@ -67,12 +67,12 @@ namespace AddSong_800G
 
         }
 
-        private int _0xtohex(Byte[] all, int index, int charcount)
+        private int ReadBigEndian(Byte[] all, int index, int bytecount)
         {
             string cur;
             string txtinfo = "";
             byte[] Byinfo = new byte[4];
-            for (int i = 0; i < charcount; i++)
+            for (int i = 0; i < bytecount; i++)
             {
                 Byinfo[i] = all[index + i];
                 if(all[index+i] <= 15)
@@ -89,17 +89,15 @@ namespace AddSong_800G
 
             }
 
-            int txt_value = int.Parse(txtinfo, NumberStyles.HexNumber);
-
-            return txt_value;
+            return int.Parse(txtinfo, NumberStyles.HexNumber);
         }
 
-        private uint _0xtohex_f(Byte[] all, int index, int charcount)
+        private uint ReadLittleEndian(Byte[] all, int index, int bytecount)
         {
             string cur = "";
             string txtinfo = "";
-            byte[] Byinfo = new byte[charcount];
-            int i = charcount;
+            byte[] Byinfo = new byte[bytecount];
+            int i = bytecount;
             int j = 0;
             while(i>0)
             {
@@ -119,9 +117,7 @@ namespace AddSong_800G
                 j++;
             }
 
-            uint txt_value = uint.Parse(txtinfo, NumberStyles.HexNumber);
-
-            return txt_value;
+            return uint.Parse(txtinfo, NumberStyles.HexNumber);
         }
 
         public void opendvdpath()
@@ -133,14 +129,14 @@ namespace AddSong_800G
             myvobnames = Directory.GetFiles(mypath, "*.VOB");
             int vidmenu_and_vtsx = myifonames.Length;
             
-            myifoname = new string[vidmenu_and_vtsx - 1];
+            myvtsifonames = new string[vidmenu_and_vtsx - 1];
             int i = vidmenu_and_vtsx -1;
             int k = 0;
             while (i >= 0)
             {
                 if (myifonames[i].Substring(myifonames[i].Length - 12, 4) == "VTS_")
                 {
-                    myifoname[k] = myifonames[i];
+                    myvtsifonames[k] = myifonames[i];
                 }
                 i--;
                 k++;
@@ -149,12 +145,12 @@ namespace AddSong_800G
 
 
             //循环判断打开那个vob文件
-            for (int n = myifoname.Length - 1; n >= 0; n--)
+            for (int n = myvtsifonames.Length - 1; n >= 0; n--)
             {
-                Byte[] nused_ifo = File.ReadAllBytes(myifoname[n]);
-                vts_pgciti_offset = _0xtohex(nused_ifo, 204, 4);
-                vts_c_adt_offset = _0xtohex(nused_ifo, 224, 4);
-                songsum += (_0xtohex(nused_ifo,vts_c_adt_offset * 2048 + 4,4) - 7)/12;
+                Byte[] vts_ifo = File.ReadAllBytes(myvtsifonames[n]);
+                vts_pgciti_offset = ReadBigEndian(vts_ifo, 204, 4);
+                vts_c_adt_offset = ReadBigEndian(vts_ifo, 224, 4);
+                songsum += (ReadBigEndian(vts_ifo,vts_c_adt_offset * 2048 + 4,4) - 7)/12;
             }
         }
 
@@ -167,22 +163,22 @@ namespace AddSong_800G
         public void cutdvd()
         {
             //分割需要的交互
-            myDelegate aug = new myDelegate(Processbar_state);
+            processbar_state myprocessbar_state = new processbar_state(Processbar_state);
             mylabeltext myDelegateobject_mylabel = new mylabeltext(Label_Text);
             int totalsong = 0;
             processbar_maxvalue myprocessbar_maxvalue = new processbar_maxvalue(Processbar_MaxValue);
 
             //设置最大值
-            Parameter.Invoke(myprocessbar_maxvalue, songsum);
+            myprogressbar.Invoke(myprocessbar_maxvalue, songsum);
 
             //循环判断打开那个vob文件
-            for (int n = myifoname.Length - 1; n >= 0; n--)
+            for (int n = myvtsifonames.Length - 1; n >= 0; n--)
             {
-                Byte[] nused_ifo = File.ReadAllBytes(myifoname[n]);
-                vts_pgciti_offset = _0xtohex(nused_ifo, 204, 4);
-                vts_c_adt_offset = _0xtohex(nused_ifo, 224, 4);
+                Byte[] vts_ifo = File.ReadAllBytes(myvtsifonames[n]);
+                vts_pgciti_offset = ReadBigEndian(vts_ifo, 204, 4);
+                vts_c_adt_offset = ReadBigEndian(vts_ifo, 224, 4);
 
-                songcount = (_0xtohex(nused_ifo, vts_c_adt_offset * 2048 + 4, 4) - 7) / 12;
+                songcount = (ReadBigEndian(vts_ifo, vts_c_adt_offset * 2048 + 4, 4) - 7) / 12;
 
 
                 int i = 0;
@@ -190,13 +186,13 @@ namespace AddSong_800G
                 //进行cell地址取样
                 while (i < songcount)
                 {
-                    cellstart[i] = (_0xtohex(nused_ifo, vts_c_adt_offset * 2048 + j, 4)) * 2048;
-                    cellend[i] = (_0xtohex(nused_ifo, vts_c_adt_offset * 2048 + j + 4, 4)) * 2048;
+                    cellstart[i] = (ReadBigEndian(vts_ifo, vts_c_adt_offset * 2048 + j, 4)) * 2048;
+                    cellend[i] = (ReadBigEndian(vts_ifo, vts_c_adt_offset * 2048 + j + 4, 4)) * 2048;
                     i++;
                     j += 12;
                 }
 
-                string voblable = myifoname[n].Substring(myifoname[n].Length - 12, 7);
+                string voblable = myvtsifonames[n].Substring(myvtsifonames[n].Length - 12, 7);
 
                 //获取该vob文件的数量
                 for (int k = myvobnames.Length - 1; k >= 0; k--)
@@ -207,18 +203,18 @@ namespace AddSong_800G
                     }
                 }
 
-                int tt = 0;
+                int vobposition = 0;
                 BinaryReader[] binaryreader = new BinaryReader[vobcount];
-                FileInfo[] fifile = new FileInfo[vobcount];
+                FileInfo[] vobfiles = new FileInfo[vobcount];
                 //获取每个VOB的大小
                 for (int j1 = 0; j1 < vobcount; j1++)
                 {
                     binaryreader[j1] = new BinaryReader(File.Open(mypath + "\\" + voblable + (j1 + 1) + ".VOB", FileMode.Open, FileAccess.Read, FileShare.Read));
 
-                    fifile[j1] = new FileInfo(mypath + "\\" + voblable + (j1 + 1) + ".VOB");
+                    vobfiles[j1] = new FileInfo(mypath + "\\" + voblable + (j1 + 1) + ".VOB");
                 }
                 int count = 0;
-                int c = 0;
+                int vobindex = 0;
 
                 for (; count < songcount; count++)
                 {
@@ -228,7 +224,7 @@ namespace AddSong_800G
 
                     int mpegsize = cellend[count] - cellstart[count];
                     //一个mpg文件readbyte的空间
-                    Byte[] mpeg1k = new Byte[mpegsize];
+                    Byte[] mpegsector;
                     //一个mpg文件是2048的几倍
                     int mpg_multi2048 = mpegsize / 2048;
                     int addr = 0;
@@ -236,34 +232,34 @@ namespace AddSong_800G
 
                     for (; addr < mpg_multi2048; addr++)
                     {
-                        if (tt == fifile[c].Length)
+                        if (vobposition == vobfiles[vobindex].Length)
                         {
-                            tt = 0;
-                            c++;
+                            vobposition = 0;
+                            vobindex++;
                         }
 
-                        mpeg1k = binaryreader[c].ReadBytes(2048);
-                        outbwmpg.Write(mpeg1k);
-                        tt += 2048;
+                        mpegsector = binaryreader[vobindex].ReadBytes(2048);
+                        outbwmpg.Write(mpegsector);
+                        vobposition += 2048;
                         all_addsize++;
 
                     }
 
                     //跳过cell的最后一个扇区
-                    if (tt == fifile[c].Length)
+                    if (vobposition == vobfiles[vobindex].Length)
                     {
-                        tt = 0;
-                        c++;
+                        vobposition = 0;
+                        vobindex++;
                     }
-                    binaryreader[c].ReadBytes(2048);
-                    tt += 2048;
+                    binaryreader[vobindex].ReadBytes(2048);
+                    vobposition += 2048;
 
                     outbwmpg.Close();
 
                     int songnumber = totalsong + 1;
                     myshowtext = songnumber.ToString();
                     mylabel.Invoke(myDelegateobject_mylabel);
-                    Parameter.Invoke(aug, songnumber);
+                    myprogressbar.Invoke(myprocessbar_state, songnumber);
                     System.Threading.Thread.Sleep(0);
 
                     totalsong++;
@@ -281,7 +277,7 @@ namespace AddSong_800G
 
             }
             MessageBox.Show("DVD Cut Success. ", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-            mylabel1.Text = "Done, Please Continue... ...";
+            mystatelabel.Text = "Done, Please Continue... ...";
 
 
         }

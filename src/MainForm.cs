@@ -745,9 +745,9 @@ namespace AddSong_800G
                 return;
             }
             CutDVD cut = new CutDVD();
-            cut.Parameter = progressBar1;
+            cut.myprogressbar = progressBar1;
             cut.mylabel = Lsongnumber;
-            cut.mylabel1 = Lcutstate;
+            cut.mystatelabel = Lcutstate;
             cut.mypath = dvd_path.SelectedPath;
             cut.MyOutDVDPath = out_path.SelectedPath;
             cut.opendvdpath();

@@ -28,8 +28,8 @@ namespace AddSong_800G.Tests
             File.WriteAllBytes(dvd + "/VTS_01_2.VOB", Sectors(7, 5));
             File.WriteAllBytes(output + "/1.mpg", Sectors(0, 6));
             Form form = new Form();
-            CutDVD cut = new CutDVD { Parameter = new ProgressBar(), mylabel = new Label(), mylabel1 = new Label(), mypath = dvd, MyOutDVDPath = output };
-            form.Controls.AddRange(new Control[] { cut.Parameter, cut.mylabel, cut.mylabel1 });
+            CutDVD cut = new CutDVD { myprogressbar = new ProgressBar(), mylabel = new Label(), mystatelabel = new Label(), mypath = dvd, MyOutDVDPath = output };
+            form.Controls.AddRange(new Control[] { cut.myprogressbar, cut.mylabel, cut.mystatelabel });
             form.Show();
 
             cut.opendvdpath();
@@ -37,8 +37,8 @@ namespace AddSong_800G.Tests
             Assert.Equal(Sectors(0, 4), File.ReadAllBytes(output + "/1.mpg"));
             Assert.Equal(Sectors(5, 2), File.ReadAllBytes(output + "/2.mpg"));
             Assert.Equal(Sectors(8, 3), File.ReadAllBytes(output + "/3.mpg"));
-            Assert.Equal(3, cut.Parameter.Value);
-            Assert.Equal(3, cut.Parameter.Maximum);
+            Assert.Equal(3, cut.myprogressbar.Value);
+            Assert.Equal(3, cut.myprogressbar.Maximum);
             Assert.Equal("3", cut.mylabel.Text);
         }
 
