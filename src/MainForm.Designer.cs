@@ -17,9 +17,9 @@ namespace AddSong_800G
         {
             this.dataGridView1 = new System.Windows.Forms.DataGridView();
             this.pictureBox1 = new AddSong_800G.SingerPictureBox();
-            this.button5 = new System.Windows.Forms.Button();
+            this.Refresh_btn = new System.Windows.Forms.Button();
             this.BatchAddSong_btn = new System.Windows.Forms.Button();
-            this.Batch_addsong_btn = new System.Windows.Forms.Button();
+            this.BatchDisk_btn = new System.Windows.Forms.Button();
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.toolsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.vobEditToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -318,13 +318,13 @@ namespace AddSong_800G
             this.pictureBox1.Name = "pictureBox1";
             this.pictureBox1.Size = new System.Drawing.Size(132, 172);
             // 
-            // button5
+            // Refresh_btn
             // 
-            this.button5.Location = new System.Drawing.Point(12, 520);
-            this.button5.Name = "button5";
-            this.button5.Size = new System.Drawing.Size(100, 25);
-            this.button5.Text = "Refresh";
-            this.button5.Click += new System.EventHandler(this.button5_Click);
+            this.Refresh_btn.Location = new System.Drawing.Point(12, 520);
+            this.Refresh_btn.Name = "Refresh_btn";
+            this.Refresh_btn.Size = new System.Drawing.Size(100, 25);
+            this.Refresh_btn.Text = "Refresh";
+            this.Refresh_btn.Click += new System.EventHandler(this.Refresh_btn_Click);
             // 
             // BatchAddSong_btn
             // 
@@ -334,13 +334,13 @@ namespace AddSong_800G
             this.BatchAddSong_btn.Text = "Batch Add Song";
             this.BatchAddSong_btn.Click += new System.EventHandler(this.BatchAddSong_btn_Click);
             // 
-            // Batch_addsong_btn
+            // BatchDisk_btn
             // 
-            this.Batch_addsong_btn.Location = new System.Drawing.Point(256, 520);
-            this.Batch_addsong_btn.Name = "Batch_addsong_btn";
-            this.Batch_addsong_btn.Size = new System.Drawing.Size(120, 25);
-            this.Batch_addsong_btn.Text = "Batch Disk";
-            this.Batch_addsong_btn.Click += new System.EventHandler(this.Batch_addsong_btn_Click);
+            this.BatchDisk_btn.Location = new System.Drawing.Point(256, 520);
+            this.BatchDisk_btn.Name = "BatchDisk_btn";
+            this.BatchDisk_btn.Size = new System.Drawing.Size(120, 25);
+            this.BatchDisk_btn.Text = "Batch Disk";
+            this.BatchDisk_btn.Click += new System.EventHandler(this.BatchDisk_btn_Click);
             // 
             // progressBar1
             // 
@@ -395,9 +395,9 @@ namespace AddSong_800G
             this.Controls.Add(this.Lsongnumber);
             this.Controls.Add(this.progressBar1);
             this.Controls.Add(this.menuStrip1);
-            this.Controls.Add(this.Batch_addsong_btn);
+            this.Controls.Add(this.BatchDisk_btn);
             this.Controls.Add(this.BatchAddSong_btn);
-            this.Controls.Add(this.button5);
+            this.Controls.Add(this.Refresh_btn);
             this.Controls.Add(this.pictureBox1);
             this.Controls.Add(this.dataGridView1);
             this.MainMenuStrip = this.menuStrip1;
@@ -414,9 +414,9 @@ namespace AddSong_800G
 
         private System.Windows.Forms.DataGridView dataGridView1;
         private AddSong_800G.SingerPictureBox pictureBox1;
-        private System.Windows.Forms.Button button5;
+        private System.Windows.Forms.Button Refresh_btn;
         private System.Windows.Forms.Button BatchAddSong_btn;
-        private System.Windows.Forms.Button Batch_addsong_btn;
+        private System.Windows.Forms.Button BatchDisk_btn;
         private System.Windows.Forms.MenuStrip menuStrip1;
         private System.Windows.Forms.ToolStripMenuItem toolsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem vobEditToolStripMenuItem;

@@ -85,15 +85,15 @@ namespace AddSong_800G
             {
                 Tfive_no.Text = dataGridView1.Rows[ind].Cells[0].Value.ToString();
                 myfiveno = dataGridView1.Rows[ind].Cells[0].Value.ToString();
-                string sun_type = dataGridView1.Rows[ind].Cells[1].Value.ToString().Trim();
+                string song_type = dataGridView1.Rows[ind].Cells[1].Value.ToString().Trim();
 
-                if (string.IsNullOrEmpty(sun_type))
+                if (string.IsNullOrEmpty(song_type))
                 {
                     Tsongtypecomb.SelectedIndex = 0;
                 }
                 else
                 {
-                    char ch1 = Convert.ToChar(sun_type);
+                    char ch1 = Convert.ToChar(song_type);
                     switch (ch1)
                     {
                         case '1':
@@ -442,8 +442,8 @@ namespace AddSong_800G
                     }
 
                 }
-                AddSongReady find_vod = new AddSongReady();
-                find_vod.MyString = MyString;
+                AddSongReady song_ready = new AddSongReady();
+                song_ready.MyString = MyString;
                 string sword;
                 if (_country == "")
                 {
@@ -460,7 +460,7 @@ namespace AddSong_800G
                 using (OleDbCommand command = new OleDbCommand(sword, ADOconnection))
                 using (OleDbDataAdapter adapter = new OleDbDataAdapter(command))
                 {
-                    command.Parameters.AddWithValue("@singer", find_vod.judgmentstring(Tsingername.Text, 10));
+                    command.Parameters.AddWithValue("@singer", song_ready.judgmentstring(Tsingername.Text, 10));
                     if (_country != "")
                     {
                         command.Parameters.AddWithValue("@gb", _country);
@@ -469,8 +469,8 @@ namespace AddSong_800G
                     adapter.Fill(table);
                     if (table.Rows.Count == 0)
                     {
-                        string g = System.Windows.Forms.Application.StartupPath + @"\files\nofound.gif";
-                        pictureBox1.Image = Image.FromFile(g);
+                        string nofound_gif = System.Windows.Forms.Application.StartupPath + @"\files\nofound.gif";
+                        pictureBox1.Image = Image.FromFile(nofound_gif);
                         return;
                     }
                     Pcx_name = table.Rows[0][0].ToString();
@@ -478,24 +478,24 @@ namespace AddSong_800G
                 }
                 if (System.IO.File.Exists(AddSong_Path + StaticPath.vod + @"s100\singer\" + Pcx_name + ".pcx") == false)
                 {
-                    string g = System.Windows.Forms.Application.StartupPath +@"\files\nofound.gif";
-                    pictureBox1.Image = Image.FromFile(g);
+                    string nofound_gif = System.Windows.Forms.Application.StartupPath +@"\files\nofound.gif";
+                    pictureBox1.Image = Image.FromFile(nofound_gif);
                     return;
                 }
 
-                byte[] data1, data, data2;
-                data1 = File.ReadAllBytes(AddSong_Path + StaticPath.vod + @"s100\singer\" + Pcx_name + ".pcx");
-                data = new byte[54 + data1.Length / 4 * 3];
-                data2 = new byte[data1.Length / 4 * 3];
+                byte[] pcx_data, bmp_data, pixel_data;
+                pcx_data = File.ReadAllBytes(AddSong_Path + StaticPath.vod + @"s100\singer\" + Pcx_name + ".pcx");
+                bmp_data = new byte[54 + pcx_data.Length / 4 * 3];
+                pixel_data = new byte[pcx_data.Length / 4 * 3];
                 int row = 171;
                 int sourceRow = 0;
                 while (row >= 0)
                 {
                     for (int v = 0; v < 132; v++)
                     {
-                        data2[row * 132 * 3 + v * 3] = data1[sourceRow * 132 * 4 + v * 4];
-                        data2[row * 132 * 3 + v * 3 + 1] = data1[sourceRow * 132 * 4 + v * 4 + 1];
-                        data2[row * 132 * 3 + v * 3 + 2] = data1[sourceRow * 132 * 4 + v * 4 + 2];
+                        pixel_data[row * 132 * 3 + v * 3] = pcx_data[sourceRow * 132 * 4 + v * 4];
+                        pixel_data[row * 132 * 3 + v * 3 + 1] = pcx_data[sourceRow * 132 * 4 + v * 4 + 1];
+                        pixel_data[row * 132 * 3 + v * 3 + 2] = pcx_data[sourceRow * 132 * 4 + v * 4 + 2];
                     }
                     row--;
                     sourceRow++;
@@ -503,17 +503,17 @@ namespace AddSong_800G
 
                 for (int c = 0; c < 54; c++)
                 {
-                    data[c] = framebmp.bmp16bithead[c];
+                    bmp_data[c] = framebmp.bmp16bithead[c];
                 }
 
-                for (int i = 54; i < data.Length; i++)
+                for (int i = 54; i < bmp_data.Length; i++)
                 {
 
-                    data[i] = data2[i - 54];
+                    bmp_data[i] = pixel_data[i - 54];
                 }
 
                 MemoryStream stream;
-                stream = new MemoryStream(data);
+                stream = new MemoryStream(bmp_data);
                 pictureBox1.Image = Image.FromStream(stream);
             }
             catch
@@ -521,7 +521,7 @@ namespace AddSong_800G
 
             }
         }
-        private void button5_Click(object sender, EventArgs e)
+        private void Refresh_btn_Click(object sender, EventArgs e)
         {
             Fresh_DataGrid();
         }
@@ -564,8 +564,8 @@ namespace AddSong_800G
                         "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
-                AddSongReady AAR1 = new AddSongReady();
-                AAR1.MyString = MyString;
+                AddSongReady song_ready = new AddSongReady();
+                song_ready.MyString = MyString;
                 if (Tsingername.Text.Trim() != "")
                 {
                     if (Tsingername.Text.Trim().IndexOf(" ") > 0)
@@ -584,7 +584,7 @@ namespace AddSong_800G
                     }
                     else
                     {
-                        Tsingerchar.Text = AAR1.IndexCode(Tsingername.Text.Trim());
+                        Tsingerchar.Text = song_ready.IndexCode(Tsingername.Text.Trim());
                     }
                     if (Tsingerchar.Text.Length > 5)
                     {
@@ -607,7 +607,7 @@ namespace AddSong_800G
                 using (OleDbCommand command = new OleDbCommand(sword, ADOconnection))
                 using (OleDbDataAdapter adapter = new OleDbDataAdapter(command))
                 {
-                    command.Parameters.AddWithValue("@singer", AAR1.judgmentstring(Tsingername.Text, 10));
+                    command.Parameters.AddWithValue("@singer", song_ready.judgmentstring(Tsingername.Text, 10));
                     command.Parameters.AddWithValue("@gb", _country ?? "");
                     ADOconnection.Open();
                     adapter.Fill(table);
@@ -615,8 +615,8 @@ namespace AddSong_800G
                     ADOconnection.Close();
                     if (table.Rows.Count == 0)
                     {
-                        string A = System.Windows.Forms.Application.StartupPath + @"\files\nofound.gif";
-                        pictureBox1.Image = Image.FromFile(A);
+                        string nofound_gif = System.Windows.Forms.Application.StartupPath + @"\files\nofound.gif";
+                        pictureBox1.Image = Image.FromFile(nofound_gif);
                         return;
                     }
                     Pcx_name = table.Rows[0][0].ToString().Trim();
@@ -625,24 +625,24 @@ namespace AddSong_800G
                 if (File.Exists(AddSong_Path + StaticPath.vod + @"s100\singer\" + Pcx_name + ".pcx") == false)
                 {
 
-                    string B = System.Windows.Forms.Application.StartupPath + @"\files\nofound.gif";
-                    pictureBox1.Image = Image.FromFile(B);
+                    string nofound_gif = System.Windows.Forms.Application.StartupPath + @"\files\nofound.gif";
+                    pictureBox1.Image = Image.FromFile(nofound_gif);
                     return;
                 }
 
-                byte[] data1, data, data2;
-                data1 = File.ReadAllBytes(AddSong_Path + StaticPath.vod + @"s100\singer\" + Pcx_name + ".pcx");
-                data = new byte[54 + data1.Length / 4 * 3];
-                data2 = new byte[data1.Length / 4 * 3];
+                byte[] pcx_data, bmp_data, pixel_data;
+                pcx_data = File.ReadAllBytes(AddSong_Path + StaticPath.vod + @"s100\singer\" + Pcx_name + ".pcx");
+                bmp_data = new byte[54 + pcx_data.Length / 4 * 3];
+                pixel_data = new byte[pcx_data.Length / 4 * 3];
                 int n = 171;
                 int m = 0;
                 while (n >= 0)
                 {
                     for (int v = 0; v < 132; v++)
                     {
-                        data2[n * 132 * 3 + v * 3] = data1[m * 132 * 4 + v * 4];
-                        data2[n * 132 * 3 + v * 3 + 1] = data1[m * 132 * 4 + v * 4 + 1];
-                        data2[n * 132 * 3 + v * 3 + 2] = data1[m * 132 * 4 + v * 4 + 2];
+                        pixel_data[n * 132 * 3 + v * 3] = pcx_data[m * 132 * 4 + v * 4];
+                        pixel_data[n * 132 * 3 + v * 3 + 1] = pcx_data[m * 132 * 4 + v * 4 + 1];
+                        pixel_data[n * 132 * 3 + v * 3 + 2] = pcx_data[m * 132 * 4 + v * 4 + 2];
                     }
                     n--;
                     m++;
@@ -650,17 +650,17 @@ namespace AddSong_800G
 
                 for (int c = 0; c < 54; c++)
                 {
-                    data[c] = framebmp.bmp16bithead[c];
+                    bmp_data[c] = framebmp.bmp16bithead[c];
                 }
 
-                for (int i = 54; i < data.Length; i++)
+                for (int i = 54; i < bmp_data.Length; i++)
                 {
 
-                    data[i] = data2[i - 54];
+                    bmp_data[i] = pixel_data[i - 54];
                 }
 
                 MemoryStream stream;
-                stream = new MemoryStream(data);
+                stream = new MemoryStream(bmp_data);
                 pictureBox1.Image = Image.FromStream(stream);
                 return;
             }
@@ -668,7 +668,7 @@ namespace AddSong_800G
             {
             }
         }
-        private void Batch_addsong_btn_Click(object sender, EventArgs e)
+        private void BatchDisk_btn_Click(object sender, EventArgs e)
         {
             FolderBrowserDialog file_path = new FolderBrowserDialog();
             file_path.Description = "Please Choose The Batch Disk's Path,And Also You Can Choose The Path That Use For Batch Disk On You PC.";

@@ -62,7 +62,7 @@ namespace AddSong_800G.Tests
             MainForm form = ShowMainForm();
             // a song of no area
             Sql("insert into song values ('00003','J','2','Wang Qing Shui','张学友','','ZXY','14','M','1','6','WQS','50','0','0',' ')");
-            Get<Button>(form, "button5").PerformClick();
+            Get<Button>(form, "Refresh_btn").PerformClick();
             ClickRow(form, 2);
 
             Assert.Equal("Wang Qing Shui", Get<TextBox>(form, "Tsongname").Text);
