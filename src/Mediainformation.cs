@@ -69,8 +69,7 @@ namespace AddSong_800G
                     return;
                 else
                 {
-                    SingerEdit bi = new SingerEdit();
-                    byte[] data = (byte[])System.IO.File.ReadAllBytes(inFileName);
+                    byte[] data = System.IO.File.ReadAllBytes(inFileName);
                     byte[] buff = new byte[(data.Length - 54)];
                     int len, start;
                     len = data.Length;
@@ -95,7 +94,7 @@ namespace AddSong_800G
             }
             catch (Exception eex)
             {
-                MessageBox.Show(eex.Message.ToString());
+                MessageBox.Show(eex.Message);
             }
         }
         #endregion PictureDecode End
