@@ -503,7 +503,7 @@ namespace AddSong_800G
 
                 for (int c = 0; c < 54; c++)
                 {
-                    bmp_data[c] = framebmp.bmp16bithead[c];
+                    bmp_data[c] = framebmp.bmp24bithead[c];
                 }
 
                 for (int i = 54; i < bmp_data.Length; i++)
@@ -650,7 +650,7 @@ namespace AddSong_800G
 
                 for (int c = 0; c < 54; c++)
                 {
-                    bmp_data[c] = framebmp.bmp16bithead[c];
+                    bmp_data[c] = framebmp.bmp24bithead[c];
                 }
 
                 for (int i = 54; i < bmp_data.Length; i++)
